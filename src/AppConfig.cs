@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 
 namespace Sekolah
@@ -13,8 +14,8 @@ namespace Sekolah
         /// <summary>
         /// Per-user path, so each Windows user keeps separate settings.
         /// </summary>
-        private static string _appConfigPath = Environment.GetFolderPath(
-            Environment.SpecialFolder.ApplicationData) + @"\Sekolah\" + "configuration.txt";
+        private static string _appConfigPath = Path.Combine(Environment.GetFolderPath(
+            Environment.SpecialFolder.ApplicationData), "Sekolah", "configuration.txt");
         
         private static ExeConfigurationFileMap _configMap = new ExeConfigurationFileMap { ExeConfigFilename = _appConfigPath };
         /// <summary>
