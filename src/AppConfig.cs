@@ -12,10 +12,12 @@ namespace Sekolah
         public const string DATABASE_KEY = "DatabaseConnection";
         
         /// <summary>
-        /// Per-user path, so each Windows user keeps separate settings.
+        /// Per-user path, so each Windows user keeps separate settings. The user's application data
+        /// folder is made if missing, as an empty path would put the file in the working folder.
         /// </summary>
         private static string _appConfigPath = Path.Combine(Environment.GetFolderPath(
-            Environment.SpecialFolder.ApplicationData), "Sekolah", "configuration.txt");
+            Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create),
+            "Sekolah", "configuration.txt");
         
         private static ExeConfigurationFileMap _configMap = new ExeConfigurationFileMap { ExeConfigFilename = _appConfigPath };
         /// <summary>

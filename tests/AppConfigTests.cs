@@ -8,6 +8,16 @@ namespace Sekolah
     public class AppConfigTests
     {
         /// <summary>
+        /// The per-user folder of this run, not made yet, as for a new user.
+        /// </summary>
+        private static readonly string ConfigFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+        static AppConfigTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigFolder);
+        }
+
+        /// <summary>
         /// A fresh key for each use, so runs never touch a user's own settings.
         /// </summary>
         private static string FreshKey()
@@ -24,8 +34,7 @@ namespace Sekolah
             Assert.Equal("second", AppConfig.ReadSetting(key));
 
             // A later run opens the file anew.
-            var path = Path.Combine(Environment.GetFolderPath(
-                Environment.SpecialFolder.ApplicationData), "Sekolah", "configuration.txt");
+            var path = Path.Combine(ConfigFolder, "Sekolah", "configuration.txt");
             var onDisk = ConfigurationManager.OpenMappedExeConfiguration(
                 new ExeConfigurationFileMap { ExeConfigFilename = path }, ConfigurationUserLevel.None);
             Assert.Equal("second", onDisk.AppSettings.Settings[key].Value);
