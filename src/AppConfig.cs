@@ -39,7 +39,7 @@ namespace Sekolah
             // cannot be read back.
             if (appSettings.Contains(key) && !string.IsNullOrEmpty(settingsCollection[key].Value))
             {
-                return settingsCollection[key].Value.ToString();
+                return settingsCollection[key].Value;
             }
             else
             {
