@@ -34,10 +34,9 @@ namespace Sekolah
         public static string ReadSetting(string key)
         {
             var settingsCollection = _config.AppSettings.Settings;
-            var appSettings = settingsCollection.AllKeys.ToList();
             // A missing key and a key with an empty value both throw, so an empty value saved here
             // cannot be read back.
-            if (appSettings.Contains(key) && !string.IsNullOrEmpty(settingsCollection[key].Value))
+            if (settingsCollection.AllKeys.Contains(key) && !string.IsNullOrEmpty(settingsCollection[key].Value))
             {
                 return settingsCollection[key].Value;
             }
