@@ -18,7 +18,7 @@ namespace Sekolah
         }
 
         /// <summary>
-        /// A fresh key for each use, so runs never touch a user's own settings.
+        /// A fresh key for each use, so no test reads a value that another test saved.
         /// </summary>
         private static string FreshKey()
         {
